@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class thrdcontroler : MonoBehaviour {
+	public bool can_control = true;
+}
