@@ -146,7 +146,7 @@ public class Game_Manager : MonoBehaviour {
 
 	public void getOutCar()
 	{
-	change_mode(2);
+	change_mode(1);
 	alt_control.SetActive(true);
 	player_control.can_control = true;
 	car_control.canControl = false;

@@ -40,6 +40,7 @@ public class Mission_Trigger : MonoBehaviour {
 	
 	public void accepted(){
 	
+	if(car_requiered && !(saves.car1 || saves.car2 || saves.car3 || saves.car4 || saves.car5)){Debug.Log("No Car"); return;}
 		Analytics.gua.sendEventHit("Mission "+mission_num, "Started");
 		PlayerPrefs.SetInt("Missions_played",PlayerPrefs.GetInt("Missions_played")+1);
 	 PlayerPrefs.SetString("MissionActive","true");

@@ -53,7 +53,10 @@ public class GameTests {
 		Assert.False(On("Police"));
 		Run("Game_Manager alt_btn_out");
 		Assert.Equal(At("Car_1_Step_Out"), At("Police"));
+		Assert.Equal(1, manager.control_mode);
 		Run("Game_Manager alt_btn_out");
+		Assert.Equal(3, manager.control_mode);
+		Run("Game_Manager alt_btn_out", "Game_Manager change_mode 2", "Game_Manager alt_btn_out");
 		Assert.Equal(2, manager.control_mode);
 	}
 
