@@ -35,12 +35,12 @@ public class Game_Manager : MonoBehaviour {
 	float current_dis;
 	float current_height;
 	
-    float CD;
-	float CH;
-	float RD;
+    float cam_dis;
+	float cam_height;
+	float rotation_damping;
 	
-	float CD_C;
-	float CH_C;
+	float car_dis;
+	float car_height;
 	
 	// Use this for initialization
 	void Start () {
@@ -60,19 +60,17 @@ public class Game_Manager : MonoBehaviour {
 		float distCovered = (Time.time - startTime) * cam_speed;
 		float fracJourney = distCovered / journeyLength;
 		
-		float d = Vector3.Distance(campivot.position,target_player.position);
-		
-		if(d>10){ campivot.position = target_player.position;}else
+		if(Vector3.Distance(campivot.position,target_player.position)>10){ campivot.position = target_player.position;}else
 		{
 		campivot.position = Vector3.Lerp(starting_point,target_player.position, fracJourney);
 		campivot.rotation = target_player.rotation;
 		}
 		
-		CD = Mathf.Lerp(current_dis,distance,Time.time);
-		CH = Mathf.Lerp(current_height,height,Time.time);
+		cam_dis = Mathf.Lerp(current_dis,distance,Time.time);
+		cam_height = Mathf.Lerp(current_height,height,Time.time);
 		
 		
-		Cam.change_targets(campivot,CD,CH,RD);
+		Cam.change_targets(campivot,cam_dis,cam_height,rotation_damping);
 	}
 	
 	public void start_transaction(){
@@ -90,7 +88,7 @@ public class Game_Manager : MonoBehaviour {
 			target_player = player.transform;
 			distance = 2.0f;
 			height = 1.0f;
-			RD = 1.5f;
+			rotation_damping = 1.5f;
 			Gun.aiming = false;
 			Target_toshootAt = player_model.transform;
 			alt_control.SetActive(true);
@@ -106,7 +104,7 @@ public class Game_Manager : MonoBehaviour {
 			target_player = player_aim_point.transform;
 			distance = 1.5f;
 			height = 0.5f;
-			RD = 4.0f;
+			rotation_damping = 4.0f;
 			Gun.aiming = true;
 		}
 		
@@ -117,9 +115,9 @@ public class Game_Manager : MonoBehaviour {
 			shooting_sprite.SetActive(false);
 			if(special_vehicle){target_player = special_vehicles_pivot.transform;} else
 			  {target_player = player_car.transform;}
-			distance = CD_C;
-			height = CH_C;
-			RD = 1.5f;
+			distance = car_dis;
+			height = car_height;
+			rotation_damping = 1.5f;
 			Gun.aiming = false;
 			Target_toshootAt = target_player;
 		}
@@ -175,8 +173,8 @@ public class Game_Manager : MonoBehaviour {
 	
 	public void Car_Chosen(GameObject car, GameObject pivot, bool state, float dist, float high)
 	{
-		CD_C = dist;
-		CH_C = high;
+		car_dis = dist;
+		car_height = high;
 		stepOut = pivot;
 		active_car = state;
 		player_car = car;
