@@ -10,7 +10,7 @@ public class NativeGCMListener : MonoBehaviour
     
     void Awake() 
     {
-		NativeGCMAgent.RetainGameObject( ref _instanceFound, base.gameObject );
+		NativeGCMAgent.RetainGameObject( ref _instanceFound, gameObject );
 		NativeGCM.Instance();
     }
  

@@ -9,7 +9,7 @@ public class NativeNotificationListener : MonoBehaviour
     
     void Awake() 
     {
-		NativeNotificationAgent.RetainGameObject( ref _instanceFound, base.gameObject );
+		NativeNotificationAgent.RetainGameObject( ref _instanceFound, gameObject );
     }
  
 	void OnEnable() 

@@ -6,7 +6,7 @@ public class Pause_Menu : MonoBehaviour {
 	
 	public UILabel quality_txt;
 	public UILabel view_txt;
-	public UnityEngine.Camera Main_Cam;
+	public Camera Main_Cam;
 	
 	public int armor1_price;
 	public int armor2_price;

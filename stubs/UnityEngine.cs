@@ -27,7 +27,6 @@ namespace UnityEngine {
 		public bool keep, awake;
 		public bool activeSelf { get; private set; } = true;
 		public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); all.Add(this); }
-		public GameObject gameObject { get { return this; } }
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { activeSelf = value; }
 		public T AddComponent<T>() where T : Component, new() { T c = new T(); c.gameObject = this; components.Add(c); return c; }
